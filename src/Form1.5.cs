@@ -7,6 +7,7 @@ using LanveTra;
 using System.IO;
 using System.Drawing;
 using System.Data;
+using DVM;
 
 namespace Program_Software
 {
@@ -652,7 +653,7 @@ namespace Program_Software
             {
                 try
                 {
-                    this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), this.lbxCmd, string.Format("({0}) GPIB0#{1} <-- {2}", DateTime.Now.ToString("HH:mm:ss.fff"), cc.Port, cc.Command));
+                    this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), this.lbxCmd, string.Format("({0}) GPIB0#{1} <-- {2}", DateTime.Now.ToString("HH:mm:ss.fff"), cc.Port, command));
 
                     if (isRead)
                     {

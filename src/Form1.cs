@@ -297,7 +297,7 @@ namespace Program_Software
         /// <param name="e">The e<see cref="EventArgs"/>.</param>
         private void Form1_Load(object sender, EventArgs e)
         {
-            string[] splitPath = Application.ExecutablePath.Split('\\');
+            string[] splitPath = Application.ExecutablePath.Split('\\', '/');
             // Drops the last four characters of the executable's file name, so "PowerTool.exe"
             // becomes the window title "PowerTool". A file name shorter than four characters would
             // make Remove throw.
