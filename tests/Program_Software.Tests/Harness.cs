@@ -62,9 +62,9 @@ namespace Program_Software.Tests
 
     /// <summary>
     /// A shown Form1, driven as its controls would drive it. Modal windows that its handlers open
-    /// are answered from a timer: a MessageBox by the next "Yes"/"No" answer or else its first
+    /// are answered from a timer, the newest first: a MessageBox by the next "Yes"/"No" answer or else its first
     /// button (its text is kept in Messages), a file dialog by the next path answer, a step editor
-    /// by the next Action answer.
+    /// by the next Action answer, run after the tick so that a message it raises is answered too.
     /// </summary>
     sealed class App : IDisposable
     {
@@ -195,12 +195,12 @@ namespace Program_Software.Tests
 
         private void AnswerModal()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList())
             {
                 if (f == Form || !f.Visible) continue;
                 int ticks = seen.ContainsKey(f) ? seen[f] + 1 : 0;
                 seen[f] = ticks;
-                if (ticks < 2) continue;
+                if (ticks < 2) return;
                 object next = answers.Count > 0 ? answers.Peek() : null;
                 List<Button> buttons = All(f).OfType<Button>().ToList();
                 if (f.GetType().Name == "MessageBoxForm")
@@ -222,7 +222,7 @@ namespace Program_Software.Tests
                 else if (next is Action<Form> edit)
                 {
                     answers.Dequeue();
-                    edit(f);
+                    f.BeginInvoke(edit, f);
                 }
                 else f.Close();
                 return;

@@ -84,16 +84,20 @@ namespace Program_Software.Tests
         public void StepEdit_DoubleClickOpensTheTwoChannelEditorAndRedraws()
         {
             Steps(1, 2);
-            Form editor = null;
-            app.Answer(new Action<Form>(f =>
-            {
-                editor = f;
-                App.Find<TextBox>(f, "txtVolt1").Text = "12.3456";
-                App.Find<TextBox>(f, "txtCurr2").Text = "0.75";
-                App.Find<Button>(f, "btnOK").PerformClick();
-            }));
+            List<Form> editors = new List<Form>();
+            foreach (string[] values in new[] { new[] { "71.5", "1" }, new[] { "35.1", "1.6" }, new[] { "12.3456", "1.5" } })
+                app.Answer(new Action<Form>(f =>
+                {
+                    editors.Add(f);
+                    App.Find<TextBox>(f, "txtVolt1").Text = values[0];
+                    App.Find<TextBox>(f, "txtCurr1").Text = values[1];
+                    App.Find<TextBox>(f, "txtCurr2").Text = "0.75";
+                    App.Find<Button>(f, "btnOK").PerformClick();
+                }));
             App.Raise(Grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(2, 1));
-            Assert.IsType<EditProgram_CH2>(editor);
+            Assert.IsType<EditProgram_CH2>(editors[0]);
+            Assert.Equal(3, editors.Count(f => f == editors[0]));
+            Assert.Equal(new[] { "The value of voltage is out of the range.", "The value of current is out of the range." }, app.Messages);
             Assert.Equal(12.345, Programs[0].ValueList[1].Volt1);
             Assert.Equal(0.75, Programs[0].ValueList[1].Curr2);
             Assert.Equal(12.345, Convert.ToDouble(Grid.Rows[1].Cells[2].Value));
