@@ -1,7 +1,7 @@
 // Stand-in for the chart control (System.Windows.Forms.DataVisualization.Charting): Mono's own
 // assembly throws NotImplementedException when a ChartArea or Series is added, and no registry
 // serves the original. Only the members the program uses are here. This file holds the chart area
-// and its axes; a change to a setting that shows makes the owning chart repaint.
+// and its axes; their settings are read at the chart's next paint.
 using System;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -12,181 +12,69 @@ namespace System.Windows.Forms.DataVisualization.Charting
     {
         NotSet,
         Dash,
-        DashDot,
-        DashDotDot,
-        Dot,
         Solid
     }
 
     public class ChartAreaCollection : Collection<ChartArea>
     {
-        private readonly Chart chart;
-
-        internal ChartAreaCollection(Chart chart)
+        internal ChartAreaCollection()
         {
-            this.chart = chart;
-        }
-
-        protected override void InsertItem(int index, ChartArea item)
-        {
-            base.InsertItem(index, item);
-            Attach(item);
-        }
-
-        protected override void SetItem(int index, ChartArea item)
-        {
-            Detach(this[index]);
-            base.SetItem(index, item);
-            Attach(item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            Detach(this[index]);
-            base.RemoveItem(index);
-            chart.Repaint();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (ChartArea area in this)
-            {
-                Detach(area);
-            }
-            base.ClearItems();
-            chart.Repaint();
-        }
-
-        private void Attach(ChartArea area)
-        {
-            if (area != null)
-            {
-                area.Changed = chart.Repaint;
-            }
-            chart.Repaint();
-        }
-
-        private static void Detach(ChartArea area)
-        {
-            if (area != null)
-            {
-                area.Changed = null;
-            }
         }
     }
 
     public class ChartArea
     {
-        private string name = string.Empty;
+        public string Name { get; set; }
 
-        // Set by the collection that holds this area; null while the area is on its own.
-        internal Action Changed;
+        public Axis AxisX { get; } = new Axis();
 
-        public ChartArea()
-        {
-            AxisX = new Axis(Notify);
-            AxisY = new Axis(Notify);
-            CursorX = new Cursor();
-        }
+        public Axis AxisY { get; } = new Axis();
 
-        public string Name
-        {
-            get { return name; }
-            set { name = value ?? string.Empty; Notify(); }
-        }
-
-        public Axis AxisX { get; }
-
-        public Axis AxisY { get; }
-
-        public Cursor CursorX { get; }
-
-        private void Notify()
-        {
-            Changed?.Invoke();
-        }
+        public Cursor CursorX { get; } = new Cursor();
     }
 
     public class Axis
     {
-        private readonly Action changed;
-        private double minimum = double.NaN;
-        private double maximum = double.NaN;
-
-        internal Axis(Action changed)
+        internal Axis()
         {
-            this.changed = changed;
-            MajorGrid = new Grid(changed);
-            LabelStyle = new LabelStyle(changed);
-            ScaleView = new AxisScaleView();
-            ScrollBar = new AxisScrollBar();
         }
 
         // double.NaN means unset: the range is then taken from the points.
-        public double Minimum
-        {
-            get { return minimum; }
-            set { minimum = value; changed(); }
-        }
+        public double Minimum { get; set; } = double.NaN;
 
-        public double Maximum
-        {
-            get { return maximum; }
-            set { maximum = value; changed(); }
-        }
+        public double Maximum { get; set; } = double.NaN;
 
-        public Grid MajorGrid { get; }
+        public Grid MajorGrid { get; } = new Grid();
 
-        public LabelStyle LabelStyle { get; }
+        public LabelStyle LabelStyle { get; } = new LabelStyle();
 
-        public AxisScaleView ScaleView { get; }
+        public AxisScaleView ScaleView { get; } = new AxisScaleView();
 
-        public AxisScrollBar ScrollBar { get; }
+        public AxisScrollBar ScrollBar { get; } = new AxisScrollBar();
     }
 
     public class Grid
     {
-        private readonly Action changed;
-        private Color lineColor = Color.Empty;
-        private ChartDashStyle lineDashStyle = ChartDashStyle.NotSet;
-
-        internal Grid(Action changed)
+        internal Grid()
         {
-            this.changed = changed;
         }
 
-        public Color LineColor
-        {
-            get { return lineColor; }
-            set { lineColor = value; changed(); }
-        }
+        public Color LineColor { get; set; }
 
-        public ChartDashStyle LineDashStyle
-        {
-            get { return lineDashStyle; }
-            set { lineDashStyle = value; changed(); }
-        }
+        public ChartDashStyle LineDashStyle { get; set; }
     }
 
     public class LabelStyle
     {
-        private readonly Action changed;
-        private string format = string.Empty;
-
-        internal LabelStyle(Action changed)
+        internal LabelStyle()
         {
-            this.changed = changed;
         }
 
         // A composite format such as "{0:0.000}", used with string.Format.
-        public string Format
-        {
-            get { return format; }
-            set { format = value ?? string.Empty; changed(); }
-        }
+        public string Format { get; set; }
     }
 
-    // Zooming is not drawn; the settings are only kept.
+    // Zooming, scrolling and the cursor are not drawn; their settings are only kept.
     public class AxisScaleView
     {
         internal AxisScaleView()

@@ -157,6 +157,16 @@ namespace Program_Software.Tests
             return reply;
         }
 
+        /// <summary>
+        /// A new CSV file in the temp folder holding the lines (none: only its path).
+        /// </summary>
+        public static string Script(params string[] lines)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            if (lines.Length > 0) File.WriteAllLines(path, lines);
+            return path;
+        }
+
         public static void Pump(int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);

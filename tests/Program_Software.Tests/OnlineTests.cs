@@ -30,13 +30,6 @@ namespace Program_Software.Tests
             };
         }
 
-        private static string Script(params string[] lines)
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllLines(path, lines);
-            return path;
-        }
-
         /// <summary>
         /// Runs the online test and waits until it has ended; returns the log.
         /// </summary>
@@ -92,13 +85,13 @@ namespace Program_Software.Tests
             using (App app = new App())
             {
                 app.Connect(supply);
-                app.Click("btnOnlineLoad", Script("Step,Period,V,I,V2,I2", "001,5sec,5,0.5,40,1", "002,2.25min,1.2345,0.12345,0,0", "003,1hr,0,0,0,0"));
+                app.Click("btnOnlineLoad", App.Script("Step,Period,V,I,V2,I2", "001,5sec,5,0.5,40,1", "002,2.25min,1.2345,0.12345,0,0", "003,1hr,0,0,0,0"));
                 Assert.Equal(new[] { "5sec", "2.2min", "1hr" }, Steps(app).Select(s => s.TimeIntegrate));
                 Assert.Equal(1.234, Steps(app)[1].Volt1);
                 Assert.Equal(0.1234, Steps(app)[1].Curr1);
                 Assert.Equal(3, app.Get<DataGridView>("dgvOnlineTest").Rows.Count);
 
-                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+                string path = App.Script();
                 app.Click("btnOnlineSave", path);
                 Assert.Equal("Save successful", app.Messages.Last());
                 Assert.Equal(new[] { "Step,Period,V(35/70V),I(3/1.5A),V(35/70V),I(3/1.5A)", "001,5sec,5,0.5,40,1", "002,2.2min,1.234,0.1234,0,0", "003,1hr,0,0,0,0" }, File.ReadAllLines(path));
@@ -126,14 +119,14 @@ namespace Program_Software.Tests
                 };
                 foreach (string[] c in cases)
                 {
-                    app.Click("btnOnlineLoad", Script(c[0], c[1]));
+                    app.Click("btnOnlineLoad", App.Script(c[0], c[1]));
                     Assert.Equal(c[2], app.Messages.Last());
                     Assert.Empty(Steps(app));
                 }
 
                 List<string> lines = new List<string> { "Step,Period,V,I,V2,I2" };
                 for (int i = 1; i <= 301; i++) lines.Add(i + ",1sec,35,3.06,71.4,1.5");
-                app.Click("btnOnlineLoad", Script(lines.ToArray()));
+                app.Click("btnOnlineLoad", App.Script(lines.ToArray()));
                 Assert.Equal("The maximum of online test items is 300.", app.Messages.Last());
                 Assert.Equal(300, Steps(app).Count);
                 Assert.False(app.Get<Button>("btnAddStep").Enabled);

@@ -40,13 +40,6 @@ namespace Program_Software.Tests
             app.Select("cmbStep", count);
         }
 
-        private static string Script(params string[] lines)
-        {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllLines(path, lines);
-            return path;
-        }
-
         /// <summary>
         /// A two-channel script of ten programs whose program 1 holds the given step rows.
         /// </summary>
@@ -55,7 +48,7 @@ namespace Program_Software.Tests
             List<string> lines = new List<string> { "PROG,1,TOTA," + rows.Length + ",REP,2,NEXT,3", "STEP,ON TIME,VOLT,SRV,CURR,VOLT2,SRV2,CURR2" };
             lines.AddRange(rows);
             for (int i = 2; i <= 10; i++) lines.AddRange(new[] { "", "PROG," + i + ",TOTA,0,REP,0,NEXT,0" });
-            return Script(lines.ToArray());
+            return App.Script(lines.ToArray());
         }
 
         [Fact]
@@ -121,7 +114,7 @@ namespace Program_Software.Tests
         {
             Steps(1, 2);
             app.Get<TextBox>("txtRepeat").Text = "3";
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            string path = App.Script();
             app.Click("btnSaveAs", path);
             string[] lines = File.ReadAllLines(path);
             Assert.Equal("PROG,1,TOTA,2,REP,3,NEXT,0", lines[0]);
