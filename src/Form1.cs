@@ -305,6 +305,7 @@ namespace Program_Software
             // The first port scan runs 10 ms after load so the port list fills almost at once.
             search_timer.Elapsed += search_timer_Elapsed;
             search_timer.Interval = 10;
+            search_timer_Initial = true;
             search_timer.Enabled = true;
             // Scripts and test results are kept in these folders beside the executable. They are
             // created before DataInitial and any later load or save that uses them.

@@ -35,6 +35,7 @@ namespace Program_Software.Tests
                 using (new Supply("DR1202", link))
                     App.WaitFor(() => port.Items.Contains(link), 10);
                 App.WaitFor(() => !port.Items.Contains(link), 10);
+                Assert.Equal(1000, app.Get<System.Timers.Timer>("search_timer").Interval);
             }
         }
 
