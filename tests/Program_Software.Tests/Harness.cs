@@ -239,11 +239,17 @@ namespace Program_Software.Tests
             }
         }
 
+        /// <summary>
+        /// Closes the form and disposes the dialogs it left hidden, and its port search timer, here
+        /// on the form's thread rather than in finalizers when the test host exits.
+        /// </summary>
         public void Dispose()
         {
             timer.Stop();
+            Get<System.Timers.Timer>("search_timer").Dispose();
             Form.Close();
             Form.Dispose();
+            foreach (Form f in seen.Keys) f.Dispose();
             Pump(50);
         }
     }
