@@ -319,9 +319,9 @@ namespace Program_Software
             //新值較少
             if (int.Parse(cmbStep.Text) < ps.ValueList.Count)
             {
-                if (MessageBox.Show("This action will be remove existing items.", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No) return;
+                if (MessageBox.Show("This action will be remove existing items.", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No) { cmbStep.Text = ps.ValueList.Count.ToString(); return; }
                 // Trims from the tail so the kept steps keep their orders 1..N; answering No
-                // leaves the list unchanged, though the combo box still shows the new count.
+                // leaves the list unchanged and puts its count back in the combo box.
                 ps.ValueList.RemoveRange(int.Parse(cmbStep.Text), ps.ValueList.Count - int.Parse(cmbStep.Text));
             }
             //新值較多

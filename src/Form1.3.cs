@@ -29,11 +29,11 @@ namespace Program_Software
             ofd.InitialDirectory = System.Windows.Forms.Application.StartupPath + "\\ProgramSetting_Script";
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                // The list is cleared before the first line is parsed, so any later format or
-                // range failure leaves it partly filled. The failure paths call
-                // InitializeProgramSetting to reset it, except a bad PROG header line, which
-                // returns without resetting.
-                programSettingList.Clear();
+                // The list is reset to ten empty programs before the first line is parsed, and
+                // each PROG block replaces the program of its index, so a file with fewer blocks
+                // leaves the others empty. A format or range failure leaves it partly filled, so
+                // every failure path calls InitializeProgramSetting to reset it.
+                InitializeProgramSetting();
 
                 Stream inStream = ofd.OpenFile();
                 StreamReader sr = new StreamReader(inStream);
@@ -43,6 +43,7 @@ namespace Program_Software
 
                 ProgramSetting programSetting = new ProgramSetting();
                 int count = 0;
+                using (sr)
                 while ((stRead = sr.ReadLine()) != null)
                 {
                     count++;
@@ -66,12 +67,13 @@ namespace Program_Software
                                 programSetting.Index = int.Parse(splitStr[1]);
                                 programSetting.Repeat = int.Parse(splitStr[5]);
                                 programSetting.NextIndex = int.Parse(splitStr[7]);
-                                programSettingList.Add(programSetting);
+                                programSettingList[programSetting.Index - 1] = programSetting;
                             }
                             catch (Exception ex)
                             {
                                 ex.ToString();
                                 MessageBox.Show("This program script format is not correctly.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                InitializeProgramSetting();
                                 return;
                             }
                         }
@@ -318,6 +320,7 @@ namespace Program_Software
                 StreamWriter sw = new StreamWriter(inStream);
 
                 //PROG Title
+                using (sw)
                 for (int progIndex = 0; progIndex < 10; progIndex++)
                 {
                     //PROG Setting
@@ -376,8 +379,9 @@ namespace Program_Software
             Thread t = new Thread(SendDutProgramThread);
             t.IsBackground = true;
             t.Start();
-            // Read and Run stay disabled until the send thread re-enables them on success or
-            // failure. Send itself is left enabled.
+            // Send, Read and Run stay disabled until the send thread re-enables them on success or
+            // failure.
+            btnSendDut.Enabled = false;
             btnReadDut.Enabled = false;
             btnProgramRun.Enabled = false;
         }
@@ -391,6 +395,7 @@ namespace Program_Software
             t.IsBackground = true;
             t.Start();
             btnSendDut.Enabled = false;
+            btnReadDut.Enabled = false;
             btnProgramRun.Enabled = false;
         }
 
@@ -456,6 +461,7 @@ namespace Program_Software
 
                 btnReadDut.Invoke(new MethodInvoker(() =>
                 {
+                    btnSendDut.Enabled = true;
                     btnReadDut.Enabled = true;
                     btnProgramRun.Enabled = true;
                 }));
@@ -470,6 +476,7 @@ namespace Program_Software
 
                 btnReadDut.Invoke(new MethodInvoker(() =>
                 {
+                    btnSendDut.Enabled = true;
                     btnReadDut.Enabled = true;
                     btnProgramRun.Enabled = true;
                 }));
@@ -484,9 +491,9 @@ namespace Program_Software
             {
                 UpdateCmdListBox ucb = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
                 this.BeginInvoke(ucb, lbxProgram, "Read program data from machine...");
-                // The shared list is replaced on this worker thread while the UI thread may still
-                // be reading it. If a read fails, it is left partly filled.
-                programSettingList = new List<ProgramSetting>();
+                // The programs are read into a list of this thread's own, which replaces the
+                // shared one on the UI thread once all ten are read; a failed read keeps the old.
+                List<ProgramSetting> readList = new List<ProgramSetting>();
 
                 for (int progNum = 1; progNum <= 10; progNum++)
                 {
@@ -532,7 +539,7 @@ namespace Program_Software
                             }
                     }
 
-                    programSettingList.Add(programSetting);
+                    readList.Add(programSetting);
                 }
 
                 UpdateCmdListBox ucb2 = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
@@ -540,8 +547,10 @@ namespace Program_Software
 
                 programChart.Invoke(new MethodInvoker(() =>
                 {
+                    programSettingList = readList;
                     cmbProgram_SelectedIndexChanged(null, null);
                     btnSendDut.Enabled = true;
+                    btnReadDut.Enabled = true;
                     btnProgramRun.Enabled = true;
                 }));
 
@@ -557,6 +566,7 @@ namespace Program_Software
                 {
                     cmbProgram_SelectedIndexChanged(null, null);
                     btnSendDut.Enabled = true;
+                    btnReadDut.Enabled = true;
                     btnProgramRun.Enabled = true;
                 }));
 

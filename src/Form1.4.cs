@@ -248,6 +248,7 @@ namespace Program_Software
                         //save every cycle
                         saveFileStream = new FileStream(path, FileMode.Append, FileAccess.Write);
                         StreamWriter writer = new StreamWriter(saveFileStream);
+                        using (writer)
                         for (int i = 0; i < allSweepDataString.Count; i++)
                         {
                             strTemp = allSweepDataString[i];
@@ -426,6 +427,7 @@ namespace Program_Software
                         //每個Cycle存檔一次
                         saveFileStream = new FileStream(path, FileMode.Append, FileAccess.Write);
                         StreamWriter writer = new StreamWriter(saveFileStream);
+                        using (writer)
                         for (int i = 0; i < allSweepDataString.Count; i++)
                         {
                             strTemp = allSweepDataString[i];

@@ -112,6 +112,7 @@ namespace Program_Software.Tests
         [Fact]
         public void SaveAs_WritesTenProgramBlocks()
         {
+            app.Click("btnLoad", App.Script("PROG,2,TOTA,1,REP,4,NEXT,0", "1,0.5,5,7,1,0,0,0"));
             Steps(1, 2);
             app.Get<TextBox>("txtRepeat").Text = "3";
             string path = App.Script();
@@ -122,14 +123,17 @@ namespace Program_Software.Tests
             Assert.Equal("2,0.01,0,7,0.1,0,7,0.1", lines[3]);
             Assert.Equal(10, lines.Count(l => l.StartsWith("PROG,")));
             Assert.Contains("PROG,10,TOTA,0,REP,0,NEXT,0", lines);
+            Assert.Contains("PROG,2,TOTA,1,REP,4,NEXT,0", lines);
             Assert.Equal("Save successful", app.Messages.Last());
         }
 
         [Fact]
         public void Load_ReadsTheScriptBackIntoTheEditor()
         {
-            app.Click("btnLoad", Program1("1,0.5,12.3456,3.5,0.5,40,7,1.2", "2,1,5,7,2,0,0,0"));
+            string path = Program1("1,0.5,12.3456,3.5,0.5,40,7,1.2", "2,1,5,7,2,0,0,0");
+            app.Click("btnLoad", path);
             Assert.Empty(app.Messages);
+            using (File.Open(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
             Assert.Equal(2, Programs[0].Repeat);
             Assert.Equal(3, Programs[0].NextIndex);
             Assert.Equal(12.345, Programs[0].ValueList[0].Volt1);
@@ -158,6 +162,9 @@ namespace Program_Software.Tests
                 Assert.Equal(10, Programs.Count);
                 Assert.All(Programs, p => Assert.Empty(p.ValueList));
             }
+            app.Click("btnLoad", App.Script("PROG,1,TOTA,0,REP,x,NEXT,0"));
+            Assert.Equal("This program script format is not correctly.", app.Messages.Last());
+            Assert.Equal(10, Programs.Count);
             app.Messages.Clear();
             app.Click("btnLoad", Program1("1,0.5,35,7,3.06,71.4,7,1.5"));
             Assert.Empty(app.Messages);
@@ -187,8 +194,9 @@ namespace Program_Software.Tests
             Programs[0].ValueList[1].Volt1 = 12.5;
             Programs[0].ValueList[1].Curr2 = 0.25;
             app.Click("btnSendDut");
+            app.Click("btnSendDut");
             App.WaitFor(() => app.Log("lbxProgram").Contains("Send program data to machine...ok"));
-            Assert.Contains("<-- PROG:CLE:ALL", app.Log());
+            Assert.Single(app.Log().Split('\n'), l => l.EndsWith("<-- PROG:CLE:ALL"));
             Assert.Contains("<-- PROG:SAV", app.Log());
             app.Query("PROG 1");
             Assert.Equal("2", app.Query("PROG:TOTA?"));
@@ -206,7 +214,9 @@ namespace Program_Software.Tests
             foreach (string c in new[] { "PROG:CLE:ALL", "PROG 3", "PROG:REP 4", "PROG:TOTA 1", "PROG:NEXT 5", "PROG:STEP 1", "PROG:STEP:VOLT 6.5", "PROG:STEP:ONT 1.5", "PROG:STEP:CURR2 0.3" })
                 app.Query(c);
             app.Click("btnReadDut");
+            app.Click("btnReadDut");
             App.WaitFor(() => app.Log("lbxProgram").Contains("Read program data from machine...ok"));
+            Assert.Single(app.Log().Split('\n'), l => l.EndsWith("<-- PROG 1"));
             Assert.Equal(4, Programs[2].Repeat);
             Assert.Equal(5, Programs[2].NextIndex);
             Assert.Equal(6.5, Programs[2].ValueList.Single().Volt1);
@@ -215,6 +225,12 @@ namespace Program_Software.Tests
             app.Select("cmbProgram", 3);
             Assert.Equal(1, Grid.Rows.Count);
             Assert.Equal("Used Steps = 1 / 150", app.Get<Label>("lbStepCount").Text);
+
+            supply.Dispose();
+            app.Click("btnReadDut", "Yes");
+            App.WaitFor(() => app.Log("lbxProgram").Contains("Read program data from machine...fail"));
+            Assert.Equal(10, Programs.Count);
+            Assert.Equal(6.5, Programs[2].ValueList.Single().Volt1);
         }
 
         [Fact]
