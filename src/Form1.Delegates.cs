@@ -1,8 +1,6 @@
 using NationalInstruments.NI4882;
 using System;
-using System.Data.OleDb;
 using System.IO.Ports;
-using System.Reflection.Emit;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using static Program_Software.DUTClass;

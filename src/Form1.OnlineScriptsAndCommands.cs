@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using System.Data.OleDb;
 using LanveTra;
 using System.IO;
 using System.Drawing;
