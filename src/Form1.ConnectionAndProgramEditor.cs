@@ -57,8 +57,7 @@ namespace Program_Software
                     return;
                 }
 
-                string retMsg;
-                retMsg = ExecuteCommand(icom, cc, true, "*IDN?");
+                string retMsg = ExecuteCommand(icom, cc, true, "*IDN?");
                 // A reply carrying "Fail" is treated as no answer from the device; the port is
                 // closed again before returning.
                 if (retMsg.Contains("Fail"))

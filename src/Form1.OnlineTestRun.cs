@@ -47,7 +47,6 @@ namespace Program_Software
                 }));
                 
                 List<string> allSweepDataString = new List<string>();
-                string strTemp;
                 // One CSV per run, named after the product and the start time to the second, so
                 // two runs in the same second would overwrite each other.
                 string path = System.Windows.Forms.Application.StartupPath + "\\OnlineTest_Output\\{0}_{1}.csv";
@@ -251,8 +250,7 @@ namespace Program_Software
                         using (writer)
                         for (int i = 0; i < allSweepDataString.Count; i++)
                         {
-                            strTemp = allSweepDataString[i];
-                            writer.WriteLine(strTemp);
+                            writer.WriteLine(allSweepDataString[i]);
                         }
                         writer.Close();
                         saveFileStream.Close();
@@ -430,8 +428,7 @@ namespace Program_Software
                         using (writer)
                         for (int i = 0; i < allSweepDataString.Count; i++)
                         {
-                            strTemp = allSweepDataString[i];
-                            writer.WriteLine(strTemp);
+                            writer.WriteLine(allSweepDataString[i]);
                         }
                         writer.Close();
                         saveFileStream.Close();

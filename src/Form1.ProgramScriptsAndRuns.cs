@@ -402,8 +402,7 @@ namespace Program_Software
         {
             try
             {
-                UpdateCmdListBox ucb = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb, lbxProgram, "Send program data to machine...");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Send program data to machine...");
 
                 // Every program on the instrument is cleared first, so a program that is empty
                 // here ends up empty on the device rather than keeping old steps.
@@ -455,8 +454,7 @@ namespace Program_Software
                 // This final command is sent only after every program has been written.
                 ExecuteCommand(icom, cc, false, "PROG:SAV");
 
-                UpdateCmdListBox ucb2 = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb2, lbxProgram, "Send program data to machine...ok");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Send program data to machine...ok");
 
                 btnReadDut.Invoke(new MethodInvoker(() =>
                 {
@@ -470,8 +468,7 @@ namespace Program_Software
             {
                 ex.ToString();
 
-                UpdateCmdListBox ucb = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb, lbxProgram, "Send program data to machine...fail");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Send program data to machine...fail");
 
                 btnReadDut.Invoke(new MethodInvoker(() =>
                 {
@@ -488,8 +485,7 @@ namespace Program_Software
         {
             try
             {
-                UpdateCmdListBox ucb = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb, lbxProgram, "Read program data from machine...");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Read program data from machine...");
                 // The programs are read into a list of this thread's own, which replaces the
                 // shared one on the UI thread once all ten are read; a failed read keeps the old.
                 List<ProgramSetting> readList = new List<ProgramSetting>();
@@ -541,8 +537,7 @@ namespace Program_Software
                     readList.Add(programSetting);
                 }
 
-                UpdateCmdListBox ucb2 = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb2, lbxProgram, "Read program data from machine...ok");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Read program data from machine...ok");
 
                 programChart.Invoke(new MethodInvoker(() =>
                 {
@@ -558,8 +553,7 @@ namespace Program_Software
             {
                 ex.ToString();
 
-                UpdateCmdListBox ucb = new UpdateCmdListBox(this.UpdateCmdListBoxHandler);
-                this.BeginInvoke(ucb, lbxProgram, "Read program data from machine...fail");
+                this.BeginInvoke(new UpdateCmdListBox(this.UpdateCmdListBoxHandler), lbxProgram, "Read program data from machine...fail");
 
                 programChart.Invoke(new MethodInvoker(() =>
                 {
