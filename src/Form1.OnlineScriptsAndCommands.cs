@@ -80,10 +80,10 @@ namespace Program_Software
                 {
                     // Counts file rows for the messages. The header is row 1, so the first data
                     // line is reported as row 2.
-                    int data_model = 1;
+                    int row = 1;
                     while((data = sr.ReadLine()) != null)
                     {
-                        data_model++;
+                        row++;
                         column = data.Split(',');
                         OnlineTestSetting ots = new OnlineTestSetting();
 
@@ -117,7 +117,7 @@ namespace Program_Software
                         // clears the whole list and stops reading, so no partial script is kept.
                         if (ots.TimeValue > 20000 || ots.TimeValue < 0.1)
                         {
-                            MessageBox.Show(string.Format("The value of time is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            MessageBox.Show(string.Format("The value of time is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             onlineTestSettingList.Clear();
                             break;
                         }
@@ -131,13 +131,13 @@ namespace Program_Software
                         {
                             if (Ch1Volt > runProduct.RealVolt1 || Ch1Volt < 0)
                             {
-                                MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 onlineTestSettingList.Clear();
                                 break;
                             }
                             if (Ch1Curr > runProduct.RealCurr1 || Ch1Curr < 0)
                             {
-                                MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 onlineTestSettingList.Clear();
                                 break;
                             }
@@ -146,7 +146,7 @@ namespace Program_Software
                         {
                             if (Ch1Volt > runProduct.RealVolt2 || Ch1Volt < 0)
                             {
-                                MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 onlineTestSettingList.Clear();
                                 break;
                             }
@@ -155,7 +155,7 @@ namespace Program_Software
                             {
                                 if (Ch1Curr > runProduct.RealCurr1 || Ch1Curr < 0)
                                 {
-                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     onlineTestSettingList.Clear();
                                     break;
                                 }
@@ -164,7 +164,7 @@ namespace Program_Software
                             {
                                 if (Ch1Curr > runProduct.RealCurr2 || Ch1Curr < 0)
                                 {
-                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     onlineTestSettingList.Clear();
                                     break;
                                 }
@@ -188,13 +188,13 @@ namespace Program_Software
                             {
                                 if (Ch2Volt > runProduct.RealVolt1 || Ch2Volt < 0)
                                 {
-                                    MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     onlineTestSettingList.Clear();
                                     break;
                                 }
                                 if (Ch2Curr > runProduct.RealCurr1 || Ch2Curr < 0)
                                 {
-                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     onlineTestSettingList.Clear();
                                     break;
                                 }
@@ -203,7 +203,7 @@ namespace Program_Software
                             {
                                 if (Ch2Volt > runProduct.RealVolt2 || Ch2Volt < 0)
                                 {
-                                    MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show(string.Format("The value of voltage is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     onlineTestSettingList.Clear();
                                     break;
                                 }
@@ -211,7 +211,7 @@ namespace Program_Software
                                 {
                                     if (Ch2Curr > runProduct.RealCurr1 || Ch2Curr < 0)
                                     {
-                                        MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         onlineTestSettingList.Clear();
                                         break;
                                     }
@@ -220,7 +220,7 @@ namespace Program_Software
                                 {
                                     if (Ch2Curr > runProduct.RealCurr2 || Ch2Curr < 0)
                                     {
-                                        MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", data_model), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        MessageBox.Show(string.Format("The value of current is out of the range at row {0}.", row), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                         onlineTestSettingList.Clear();
                                         break;
                                     }

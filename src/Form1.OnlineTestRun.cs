@@ -37,8 +37,8 @@ namespace Program_Software
                 }
 
                 double tempV1 = 0, tempV2 = 0, tempC1 = 0, tempC2 = 0;
-                DateTime Time1 = DateTime.Now, Time2 = DateTime.Now, Time3 = DateTime.Now;
-                double work = 0;
+                DateTime runStart = DateTime.Now, stepStart = DateTime.Now, readTime = DateTime.Now;
+                double elapsedSeconds = 0;
                 uint loop = 0;
                 cmbLoop.Invoke(new MethodInvoker(delegate {
                     // Runs on the UI thread because cmbLoop belongs to it; a non-numeric or
@@ -104,7 +104,7 @@ namespace Program_Software
                         chartCurrCH1.Series[0].Points.AddXY(0.0, 0.0);
                     }));
 
-                    Time1 = DateTime.Now;
+                    runStart = DateTime.Now;
                     for (ulong j = 0; j < loop; j++)
                     {
                         allSweepDataString.Add("Loop," + (j + 1));
@@ -153,11 +153,11 @@ namespace Program_Software
                                 // assumed to match onlineTestSettingList by index.
                                 dgvOnlineTest.CurrentCell = dgvOnlineTest.Rows[i].Cells[0];
                             }));
-                            Time2 = DateTime.Now;
+                            stepStart = DateTime.Now;
                             bool firstFlag = true;
                             // RunSeconde is in seconds and a tick is 100 ns, so 1.5 s becomes
-                            // 15,000,000 ticks to compare with elapsed time since Time2.
-                            ulong longRunSec = (ulong)(onlineTestSettingList[i].RunSeconde * 10000000);
+                            // 15,000,000 ticks to compare with elapsed time since stepStart.
+                            ulong stepTicks = (ulong)(onlineTestSettingList[i].RunSeconde * 10000000);
                             
                             allSweepDataString.Add("Step," + (i + 1));
                             AddOnlineTestLog("Step#" + (i + 1) + "\r\n");
@@ -179,7 +179,7 @@ namespace Program_Software
                             AddOnlineTestLog("[Reading]");
                             // firstFlag forces at least one reading per step, so a step with
                             // RunSeconde of zero still logs one sample.
-                            while (firstFlag || ((ulong)(DateTime.Now - Time2).Ticks <= longRunSec))
+                            while (firstFlag || ((ulong)(DateTime.Now - stepStart).Ticks <= stepTicks))
                             {
                                 firstFlag = false;
 
@@ -203,17 +203,17 @@ namespace Program_Software
                                     e.ToString();
                                 }
 
-                                Time3 = DateTime.Now;
-                                // Seconds since Time1, taken once before all loops, so the chart X
+                                readTime = DateTime.Now;
+                                // Seconds since runStart, taken once before all loops, so the chart X
                                 // axis keeps growing across loops instead of restarting;
                                 // 25,000,000 ticks gives 2.5.
-                                work = (Time3 - Time1).Ticks / 10000000.0;
-                                allSweepDataString.Add("(" + Time3.ToString("HH:mm:ss.fff") + ")," +
-                                    "[" + work + "]" +
+                                elapsedSeconds = (readTime - runStart).Ticks / 10000000.0;
+                                allSweepDataString.Add("(" + readTime.ToString("HH:mm:ss.fff") + ")," +
+                                    "[" + elapsedSeconds + "]" +
                                     ",CH1,=" +
                                     "," + tempV1 + ",V" +
                                     "," + tempC1 + ",A");
-                                AddOnlineTestLog("(" + Time3.ToString("HH:mm:ss.fff") + ") " +
+                                AddOnlineTestLog("(" + readTime.ToString("HH:mm:ss.fff") + ") " +
                                     tempV1.ToString("0.000") + "/" + tempC1.ToString("0.00000"));
                                 
                                 txtVoltCH1.Invoke(new MethodInvoker(delegate
@@ -225,13 +225,13 @@ namespace Program_Software
                                 {
                                     // X is rounded to 0.1 s for the chart only; the CSV keeps the
                                     // unrounded value.
-                                    chartVoltCH1.Series[0].Points.AddXY(Math.Round(work, 1), tempV1);
-                                    chartCurrCH1.Series[0].Points.AddXY(Math.Round(work, 1), tempC1);
+                                    chartVoltCH1.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempV1);
+                                    chartCurrCH1.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempC1);
                                 }));
 
                                 // Leaves right after the reading that reaches the step time, so
                                 // the last sample is not followed by a needless measTime sleep.
-                                if ((ulong)(DateTime.Now - Time2).Ticks >= longRunSec || isStopOnlineTest == true) break;
+                                if ((ulong)(DateTime.Now - stepStart).Ticks >= stepTicks || isStopOnlineTest == true) break;
                                 Thread.Sleep(measTime);
                             }
                             allSweepDataString.Add("");
@@ -286,7 +286,7 @@ namespace Program_Software
                         chartCurrCH2.Series[0].Points.AddXY(0.0, 0.0);
                     }));
                     
-                    Time1 = DateTime.Now;
+                    runStart = DateTime.Now;
                     for (ulong j = 0; j < loop; j++)
                     {
                         allSweepDataString.Add("Loop," + (j + 1));
@@ -312,10 +312,10 @@ namespace Program_Software
                                 if (i == 0) dgvOnlineTest.FirstDisplayedScrollingRowIndex = 0;
                                 dgvOnlineTest.CurrentCell = dgvOnlineTest.Rows[i].Cells[0];
                             }));
-                            Time2 = DateTime.Now;
+                            stepStart = DateTime.Now;
                             bool firstFlag = true;
                             // Same conversion as for one channel: seconds to 100 ns ticks.
-                            ulong longRunSec = (ulong)(onlineTestSettingList[i].RunSeconde * 10000000);
+                            ulong stepTicks = (ulong)(onlineTestSettingList[i].RunSeconde * 10000000);
 
                             allSweepDataString.Add("Step," + (i + 1));
                             AddOnlineTestLog("Step#" + (i + 1) + "\r\n");
@@ -341,7 +341,7 @@ namespace Program_Software
                             Thread.Sleep(delayTime);
                             allSweepDataString.Add("Reading");
                             AddOnlineTestLog("[Reading]");
-                            while (firstFlag || ((ulong)(DateTime.Now - Time2).Ticks <= longRunSec))
+                            while (firstFlag || ((ulong)(DateTime.Now - stepStart).Ticks <= stepTicks))
                             {
                                 firstFlag = false;
 
@@ -380,17 +380,17 @@ namespace Program_Software
                                     e.ToString();
                                 }
 
-                                Time3 = DateTime.Now;
-                                work = (Time3 - Time1).Ticks / 10000000.0;
-                                allSweepDataString.Add("(" + Time3.ToString("HH:mm:ss.fff") + ")," +
-                                    "[" + work + "]"
+                                readTime = DateTime.Now;
+                                elapsedSeconds = (readTime - runStart).Ticks / 10000000.0;
+                                allSweepDataString.Add("(" + readTime.ToString("HH:mm:ss.fff") + ")," +
+                                    "[" + elapsedSeconds + "]"
                                     + ",CH1,="
                                     + "," + tempV1 + ",V"
                                     + "," + tempC1 + ",A"
                                     + ",,CH2,="
                                     + "," + tempV2 + ",V"
                                     + "," + tempC2 + ",A");
-                                AddOnlineTestLog("(" + Time3.ToString("HH:mm:ss.fff") + ")" +
+                                AddOnlineTestLog("(" + readTime.ToString("HH:mm:ss.fff") + ")" +
                                     " CH1 = " +
                                     tempV1.ToString("0.000") + "/" + tempC1.ToString("0.00000") +
                                     "; CH2 = " +
@@ -405,13 +405,13 @@ namespace Program_Software
                                 }));
                                 chartVoltCH1.Invoke(new MethodInvoker(delegate
                                 {
-                                    chartVoltCH1.Series[0].Points.AddXY(Math.Round(work, 1), tempV1);
-                                    chartCurrCH1.Series[0].Points.AddXY(Math.Round(work, 1), tempC1);
-                                    chartVoltCH2.Series[0].Points.AddXY(Math.Round(work, 1), tempV2);
-                                    chartCurrCH2.Series[0].Points.AddXY(Math.Round(work, 1), tempC2);
+                                    chartVoltCH1.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempV1);
+                                    chartCurrCH1.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempC1);
+                                    chartVoltCH2.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempV2);
+                                    chartCurrCH2.Series[0].Points.AddXY(Math.Round(elapsedSeconds, 1), tempC2);
                                 }));
 
-                                if ((ulong)(DateTime.Now - Time2).Ticks >= longRunSec || isStopOnlineTest == true) break;
+                                if ((ulong)(DateTime.Now - stepStart).Ticks >= stepTicks || isStopOnlineTest == true) break;
                                 Thread.Sleep(measTime);
                             }
                             allSweepDataString.Add("");

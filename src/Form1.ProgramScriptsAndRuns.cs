@@ -315,8 +315,8 @@ namespace Program_Software
             ssd.InitialDirectory = System.Windows.Forms.Application.StartupPath + "\\ProgramSetting_Script";
             if (ssd.ShowDialog() == DialogResult.OK)
             {
-                Stream inStream = ssd.OpenFile();
-                StreamWriter sw = new StreamWriter(inStream);
+                Stream outStream = ssd.OpenFile();
+                StreamWriter sw = new StreamWriter(outStream);
 
                 //PROG Title
                 using (sw)
@@ -366,7 +366,7 @@ namespace Program_Software
                 }
 
                 sw.Close();
-                inStream.Close();
+                outStream.Close();
                 MessageBox.Show("Save successful");
             }
         }
