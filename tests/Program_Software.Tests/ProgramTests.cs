@@ -229,6 +229,7 @@ namespace Program_Software.Tests
             supply.Dispose();
             app.Click("btnReadDut", "Yes");
             App.WaitFor(() => app.Log("lbxProgram").Contains("Read program data from machine...fail"));
+            App.WaitFor(() => app.Messages.Contains("Read failure, please try again."));
             Assert.Equal(10, Programs.Count);
             Assert.Equal(6.5, Programs[2].ValueList.Single().Volt1);
         }
